@@ -9,12 +9,15 @@ namespace Tests
     {
         private static readonly Encoding Ansi = Encoding.GetEncoding(1252);
 
+        /// <summary>The target's creation date in every Shortcut.</summary>
+        public static readonly DateTimeOffset Created = new DateTimeOffset(2019, 5, 6, 7, 8, 9, TimeSpan.Zero);
+
         /// <summary>
         /// A shortcut to a local path such as @"C:\Windows\notepad.exe": target ID list, link info
         /// with that local path and the terminal block.
         /// </summary>
         public static byte[] Shortcut(string path) {
-            return Build(0x83, 0, 0, 0, 0, IdList(path), LinkInfo(path, null, null, ""));
+            return Build(0x83, Created.ToFileTime(), 0, 0, 0, IdList(path), LinkInfo(path, null, null, ""));
         }
 
         /// <summary>
