@@ -265,6 +265,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (grid.CurrentCell == null) {
                     grid.ClearSelection();
                 }
+
+                grid.AutoResizeColumns();
             } finally {
                 filling = false;
             }
