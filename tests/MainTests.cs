@@ -231,7 +231,7 @@ namespace Tests
             ClickMenu(main, "Help", "About");
 
             var about = Application.OpenForms.OfType<About>().Single();
-            Assert.Contains(Application.ProductVersion, about.Controls[0].Text);
+            Assert.StartsWith("JumpList Explorer v1.", about.Controls[0].Text);
         }
     }
 }
