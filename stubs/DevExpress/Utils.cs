@@ -17,22 +17,22 @@ namespace DevExpress.Utils
     // A column's display format; a change repaints the owner.
     public class FormatInfo
     {
-        private readonly Action changed;
-        private FormatType formatType;
-        private string formatString = string.Empty;
+        private readonly Action _changed;
+        private FormatType _formatType;
+        private string _formatString = string.Empty;
 
         internal FormatInfo(Action changed) {
-            this.changed = changed;
+            _changed = changed;
         }
 
         public FormatType FormatType {
-            get { return formatType; }
-            set { formatType = value; changed(); }
+            get { return _formatType; }
+            set { _formatType = value; _changed(); }
         }
 
         public string FormatString {
-            get { return formatString; }
-            set { formatString = value; changed(); }
+            get { return _formatString; }
+            set { _formatString = value; _changed(); }
         }
     }
 

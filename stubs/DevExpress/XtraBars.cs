@@ -127,18 +127,18 @@ namespace DevExpress.XtraBars
     // Shown as ToolStrip items (its links); Caption and Enabled show on them at once.
     public class BarItem
     {
-        private readonly List<ToolStripItem> links = new List<ToolStripItem>();
-        private string caption;
-        private bool enabled = true;
+        private readonly List<ToolStripItem> _links = new List<ToolStripItem>();
+        private string _caption;
+        private bool _enabled = true;
 
         public string Caption {
-            get { return caption; }
-            set { caption = value; links.ForEach(l => l.Text = value); }
+            get { return _caption; }
+            set { _caption = value; _links.ForEach(l => l.Text = value); }
         }
 
         public bool Enabled {
-            get { return enabled; }
-            set { enabled = value; links.ForEach(l => l.Enabled = value); }
+            get { return _enabled; }
+            set { _enabled = value; _links.ForEach(l => l.Enabled = value); }
         }
 
         public int Id { get; set; }
@@ -150,9 +150,9 @@ namespace DevExpress.XtraBars
         internal ToolStripItem CreateLink() {
             var link = Create();
             link.Name = Name;
-            link.Text = caption;
-            link.Enabled = enabled;
-            links.Add(link);
+            link.Text = _caption;
+            link.Enabled = _enabled;
+            _links.Add(link);
             return link;
         }
 

@@ -28,8 +28,8 @@ namespace DevExpress.XtraEditors
     // there is, and applied again as the control grows until it fits.
     public class SplitContainerControl : SplitContainer, ISupportInitialize
     {
-        private int position = -1;
-        private bool initializing, pending;
+        private int _position = -1;
+        private bool _initializing, _pending;
 
         public SplitContainerControl() {
             base.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
@@ -42,7 +42,7 @@ namespace DevExpress.XtraEditors
 
         public int SplitterPosition {
             get { return SplitterDistance; }
-            set { position = value; ApplyPosition(); }
+            set { _position = value; ApplyPosition(); }
         }
 
         public new SplitFixedPanel FixedPanel {
@@ -50,29 +50,29 @@ namespace DevExpress.XtraEditors
             set { base.FixedPanel = (FixedPanel) value; }
         }
 
-        public new void BeginInit() => initializing = true;
+        public new void BeginInit() => _initializing = true;
 
         public new void EndInit() {
-            initializing = false;
+            _initializing = false;
             ApplyPosition();
         }
 
         protected override void OnSizeChanged(EventArgs e) {
             base.OnSizeChanged(e);
-            if (pending) {
+            if (_pending) {
                 ApplyPosition();
             }
         }
 
         private void ApplyPosition() {
-            if (initializing || position < 0) {
+            if (_initializing || _position < 0) {
                 return;
             }
 
             var max = (Orientation == Orientation.Vertical ? Width : Height) - SplitterWidth - Panel2MinSize;
-            pending = position > max;
+            _pending = _position > max;
             if (max >= Panel1MinSize) {
-                SplitterDistance = Math.Max(Panel1MinSize, Math.Min(position, max));
+                SplitterDistance = Math.Max(Panel1MinSize, Math.Min(_position, max));
             }
         }
     }

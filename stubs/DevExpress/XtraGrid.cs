@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid
     {
         public const int AutoFilterRowHandle = -2147483646;
 
-        private object dataSource;
+        private object _dataSource;
 
         public GridControl() {
             ReadOnly = true;
@@ -38,13 +38,13 @@ namespace DevExpress.XtraGrid
 
         // The rows' source; an IBindingList's changes show at once. A view without columns makes them.
         public new object DataSource {
-            get { return dataSource; }
+            get { return _dataSource; }
             set {
-                if (dataSource is IBindingList old) {
+                if (_dataSource is IBindingList old) {
                     old.ListChanged -= OnListChanged;
                 }
 
-                dataSource = value;
+                _dataSource = value;
                 if (value is IBindingList list) {
                     list.ListChanged += OnListChanged;
                 }
@@ -58,7 +58,7 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        internal IList Items => ListBindingHelper.GetList(dataSource) as IList;
+        internal IList Items => ListBindingHelper.GetList(_dataSource) as IList;
 
         public void RefreshDataSource() => (MainView as GridView)?.Fill();
 
@@ -104,10 +104,10 @@ namespace DevExpress.XtraGrid.Columns
     public class GridColumnCollection : IEnumerable<GridColumn>
     {
         private readonly List<GridColumn> columns = new List<GridColumn>();
-        private readonly GridView view;
+        private readonly GridView _view;
 
         internal GridColumnCollection(GridView view) {
-            this.view = view;
+            _view = view;
         }
 
         // The column of that field, or null.
@@ -115,12 +115,12 @@ namespace DevExpress.XtraGrid.Columns
 
         public void Clear() {
             columns.Clear();
-            view.GridControl?.Columns.Clear();
+            _view.GridControl?.Columns.Clear();
         }
 
         internal void Add(GridColumn column) {
             columns.Add(column);
-            view.GridControl.Columns.Add(column.Column);
+            _view.GridControl.Columns.Add(column.Column);
         }
 
         public IEnumerator<GridColumn> GetEnumerator() => columns.GetEnumerator();
@@ -171,9 +171,9 @@ namespace DevExpress.XtraGrid.Views.Grid
     // grid's current row; FocusedRowChanged is raised when its item changes.
     public class GridView : BaseView, ISupportInitialize
     {
-        private GridControl grid;
-        private object focusedItem;
-        private bool filling;
+        private GridControl _grid;
+        private object _focusedItem;
+        private bool _filling;
 
         public GridView() {
             Columns = new GridColumnCollection(this);
@@ -181,9 +181,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         // Setting it joins the view to the grid's events.
         public GridControl GridControl {
-            get { return grid; }
+            get { return _grid; }
             set {
-                grid = value;
+                _grid = value;
                 if (value.MainView == null) {
                     value.MainView = this;
                 }
@@ -205,38 +205,38 @@ namespace DevExpress.XtraGrid.Views.Grid
         // Raised with the view as sender.
         public event EventHandler DoubleClick;
 
-        public int SelectedRowsCount => grid.SelectedRows.Count;
+        public int SelectedRowsCount => _grid.SelectedRows.Count;
 
-        public int[] GetSelectedRows() => grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToArray();
+        public int[] GetSelectedRows() => _grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToArray();
 
         // The focused row's value of that property, or null.
         public object GetFocusedRowCellValue(string fieldName) {
-            var item = grid.CurrentRow?.Tag;
+            var item = _grid.CurrentRow?.Tag;
             return item == null ? null : TypeDescriptor.GetProperties(item)[fieldName]?.GetValue(item);
         }
 
         // Where a point in the grid's client coordinates falls.
         public GridHitInfo CalcHitInfo(Point pt) {
-            var hit = grid.HitTest(pt.X, pt.Y);
+            var hit = _grid.HitTest(pt.X, pt.Y);
             return new GridHitInfo { InRow = hit.RowIndex >= 0, InRowCell = hit.Type == DataGridViewHitTestType.Cell };
         }
 
         public void FocusInvalidRow() {
-            grid.CurrentCell = null;
-            grid.ClearSelection();
+            _grid.CurrentCell = null;
+            _grid.ClearSelection();
             CheckFocus();
         }
 
         public void SelectRow(int rowHandle) {
-            if (rowHandle >= 0 && rowHandle < grid.Rows.Count) {
-                grid.Rows[rowHandle].Selected = true;
+            if (rowHandle >= 0 && rowHandle < _grid.Rows.Count) {
+                _grid.Rows[rowHandle].Selected = true;
             }
         }
 
         // Makes the columns afresh, one per public property of the source's items.
         public void PopulateColumns() {
             Columns.Clear();
-            foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(grid.DataSource)) {
+            foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(_grid.DataSource)) {
                 var caption = p.DisplayName == p.Name ? Regex.Replace(p.Name, "(?<=[a-z0-9])(?=[A-Z])", " ") : p.DisplayName;
                 Columns.Add(new GridColumn(new DataGridViewTextBoxColumn {
                     Name = p.Name, DataPropertyName = p.Name, HeaderText = caption
@@ -251,40 +251,40 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         // Fills the rows from the data source; the focused item stays focused if it is still there.
         internal void Fill() {
-            filling = true;
+            _filling = true;
             try {
-                grid.Rows.Clear();
-                foreach (var item in (grid.Columns.Count > 0 ? grid.Items : null) ?? new object[0]) {
+                _grid.Rows.Clear();
+                foreach (var item in (_grid.Columns.Count > 0 ? _grid.Items : null) ?? new object[0]) {
                     var props = TypeDescriptor.GetProperties(item);
-                    var values = grid.Columns.Cast<DataGridViewColumn>().Select(c => props[c.DataPropertyName]?.GetValue(item));
-                    grid.Rows[grid.Rows.Add(values.ToArray())].Tag = item;
+                    var values = _grid.Columns.Cast<DataGridViewColumn>().Select(c => props[c.DataPropertyName]?.GetValue(item));
+                    _grid.Rows[_grid.Rows.Add(values.ToArray())].Tag = item;
                 }
 
-                var row = grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag == focusedItem);
-                grid.CurrentCell = row?.Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
-                if (grid.CurrentCell == null) {
-                    grid.ClearSelection();
+                var row = _grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag == _focusedItem);
+                _grid.CurrentCell = row?.Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
+                if (_grid.CurrentCell == null) {
+                    _grid.ClearSelection();
                 }
 
-                grid.AutoResizeColumns();
+                _grid.AutoResizeColumns();
             } finally {
-                filling = false;
+                _filling = false;
             }
 
             CheckFocus();
         }
 
         private void CheckFocus() {
-            var item = grid.CurrentRow?.Tag;
-            if (!filling && item != focusedItem) {
-                focusedItem = item;
+            var item = _grid.CurrentRow?.Tag;
+            if (!_filling && item != _focusedItem) {
+                _focusedItem = item;
                 FocusedRowChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
         // Applies DisplayFormat to formattable values, e.g. DateTimeOffset? with "yyyy-MM-dd HH:mm:ss".
         private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e) {
-            var format = (grid.Columns[e.ColumnIndex].Tag as GridColumn)?.DisplayFormat;
+            var format = (_grid.Columns[e.ColumnIndex].Tag as GridColumn)?.DisplayFormat;
             if (format != null && format.FormatType != FormatType.None && !string.IsNullOrEmpty(format.FormatString) &&
                 e.Value is IFormattable value) {
                 e.Value = value.ToString(format.FormatString, null);

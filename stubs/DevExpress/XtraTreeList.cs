@@ -59,7 +59,7 @@ namespace DevExpress.XtraTreeList
     // whenever that changes, by the user or by code.
     public class TreeList : TreeView, ISupportInitialize
     {
-        private TreeListNode focusedNode;
+        private TreeListNode _focusedNode;
 
         public TreeList() {
             HideSelection = false;
@@ -111,8 +111,8 @@ namespace DevExpress.XtraTreeList
 
         internal void CheckFocus() {
             var node = FocusedNode;
-            if (node != focusedNode) {
-                focusedNode = node;
+            if (node != _focusedNode) {
+                _focusedNode = node;
                 FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(node));
             }
         }
@@ -123,22 +123,22 @@ namespace DevExpress.XtraTreeList.Nodes
 {
     public class TreeListNode : TreeNode
     {
-        private TreeNodeCollection hiddenIn;
-        private int hiddenAt;
+        private TreeNodeCollection _hiddenIn;
+        private int _hiddenAt;
 
         // Sets the text shown for the tree's column.
         public void SetValue(string fieldName, object value) => Text = Convert.ToString(value);
 
         // A hidden node is taken out of the tree, and put back in its place when shown.
         public bool Visible {
-            get { return hiddenIn == null; }
+            get { return _hiddenIn == null; }
             set {
-                if (value && hiddenIn != null) {
-                    hiddenIn.Insert(Math.Min(hiddenAt, hiddenIn.Count), this);
-                    hiddenIn = null;
-                } else if (!value && hiddenIn == null && (Parent != null || TreeView != null)) {
-                    hiddenIn = Parent?.Nodes ?? TreeView.Nodes;
-                    hiddenAt = Index;
+                if (value && _hiddenIn != null) {
+                    _hiddenIn.Insert(Math.Min(_hiddenAt, _hiddenIn.Count), this);
+                    _hiddenIn = null;
+                } else if (!value && _hiddenIn == null && (Parent != null || TreeView != null)) {
+                    _hiddenIn = Parent?.Nodes ?? TreeView.Nodes;
+                    _hiddenAt = Index;
                     Remove();
                 }
             }

@@ -24,7 +24,7 @@ namespace DevExpress.XtraVerticalGrid
     // row with its caption and value; the columns share the width as RowHeaderWidth : RecordWidth.
     public class VGridControl : ListView, ISupportInitialize
     {
-        private int updates;
+        private int _updates;
 
         public VGridControl() {
             View = View.Details;
@@ -43,11 +43,11 @@ namespace DevExpress.XtraVerticalGrid
         public List<RepositoryItem> RepositoryItems { get; } = new List<RepositoryItem>();
         public VGridOptionsBehavior OptionsBehavior { get; } = new VGridOptionsBehavior();
 
-        public new void BeginUpdate() => updates++;
+        public new void BeginUpdate() => _updates++;
 
         // Shows the rows as they are now.
         public new void EndUpdate() {
-            updates = Math.Max(0, updates - 1);
+            _updates = Math.Max(0, _updates - 1);
             ShowRows();
         }
 
@@ -55,7 +55,7 @@ namespace DevExpress.XtraVerticalGrid
         public void EndInit() => EndUpdate();
 
         internal void ShowRows() {
-            if (updates > 0) {
+            if (_updates > 0) {
                 return;
             }
 
@@ -131,12 +131,12 @@ namespace DevExpress.XtraVerticalGrid.Rows
     // A grid's rows or a row's child rows; a change shows in the grid at once.
     public class VGridRows : Collection<BaseRow>
     {
-        private readonly VGridControl grid;
-        private readonly BaseRow parent;
+        private readonly VGridControl _grid;
+        private readonly BaseRow _parent;
 
         internal VGridRows(VGridControl grid, BaseRow parent) {
-            this.grid = grid;
-            this.parent = parent;
+            _grid = grid;
+            _parent = parent;
         }
 
         public void AddRange(BaseRow[] rows) {
@@ -146,15 +146,15 @@ namespace DevExpress.XtraVerticalGrid.Rows
         }
 
         protected override void InsertItem(int index, BaseRow row) {
-            row.Grid = grid;
-            row.ParentRow = parent;
+            row.Grid = _grid;
+            row.ParentRow = _parent;
             base.InsertItem(index, row);
-            (grid ?? parent.Owner)?.ShowRows();
+            (_grid ?? _parent.Owner)?.ShowRows();
         }
 
         protected override void ClearItems() {
             base.ClearItems();
-            (grid ?? parent.Owner)?.ShowRows();
+            (_grid ?? _parent.Owner)?.ShowRows();
         }
     }
 }
