@@ -76,7 +76,7 @@ namespace Tests
             var count = (data.Length + unit - 1) / unit;
             var start = count == 0 ? End : (uint) (first + target.Length / unit);
             target.Write(data, 0, data.Length);
-            target.SetLength(target.Length - data.Length + count * (long)unit);
+            target.SetLength(target.Length - data.Length + count * (long) unit);
             target.Position = target.Length;
             for (var n = 1; n <= count; n++) {
                 table.Add(n == count ? End : start + (uint) n);

@@ -84,17 +84,17 @@ namespace OleCf
                 var offset = CheckSector(difatSector, _sectorShift, rawBytes, sectorSize, (rawBytes.Length >> _sectorShift) + 1, steps, "DIFAT");
                 for (var i = 0; i < sectorSize / 4 - 1 && fatSectors.Count < fatSectorCount; i++)
                 {
-                    fatSectors.Add(BitConverter.ToUInt32(rawBytes, (int)offset + 4 * i));
+                    fatSectors.Add(BitConverter.ToUInt32(rawBytes, (int) offset + 4 * i));
                 }
 
-                difatSector = BitConverter.ToUInt32(rawBytes, (int)offset + sectorSize - 4);
+                difatSector = BitConverter.ToUInt32(rawBytes, (int) offset + sectorSize - 4);
             }
 
             var fatBytes = new MemoryStream();
             foreach (var fatSector in fatSectors)
             {
                 var offset = CheckSector(fatSector, _sectorShift, rawBytes, sectorSize, uint.MaxValue, 0, "FAT");
-                fatBytes.Write(rawBytes, (int)offset, sectorSize);
+                fatBytes.Write(rawBytes, (int) offset, sectorSize);
             }
 
             _fat = ToUInts(fatBytes.ToArray());
@@ -109,7 +109,7 @@ namespace OleCf
                     continue;
                 }
 
-                var nameLength = Math.Max(0, Math.Min(64, (int)BitConverter.ToUInt16(directoryBytes, offset + 0x40)) - 2);
+                var nameLength = Math.Max(0, Math.Min(64, (int) BitConverter.ToUInt16(directoryBytes, offset + 0x40)) - 2);
                 var size = majorVersion == 3
                     ? BitConverter.ToUInt32(directoryBytes, offset + 0x78)
                     : BitConverter.ToInt64(directoryBytes, offset + 0x78);
@@ -135,7 +135,7 @@ namespace OleCf
 
             if (bytes.Length > directoryItem.DirectorySize)
             {
-                Array.Resize(ref bytes, (int)directoryItem.DirectorySize);
+                Array.Resize(ref bytes, (int) directoryItem.DirectorySize);
             }
 
             return bytes;
@@ -151,7 +151,7 @@ namespace OleCf
             for (var steps = 0; sector != EndOfChain; steps++)
             {
                 var offset = CheckSector(sector, shift, data, baseOffset, table.Length, steps, field);
-                result.Write(data, (int)offset, 1 << shift);
+                result.Write(data, (int) offset, 1 << shift);
                 sector = table[sector];
             }
 
@@ -160,7 +160,7 @@ namespace OleCf
 
         private static long CheckSector(uint sector, int shift, byte[] data, long baseOffset, long maxSteps, int steps, string field)
         {
-            var offset = baseOffset + ((long)sector << shift);
+            var offset = baseOffset + ((long) sector << shift);
             if (offset + (1L << shift) > data.Length || sector >= maxSteps)
             {
                 throw new OleCfParseException($"{field}: sector {sector} lies past the end of the data", offset, field);
