@@ -22,10 +22,6 @@ namespace Tests
             var miniFatSectors = (miniFat.Count + 127) / 128;
             var miniSectors = (int) (mini.Length / 512 + (mini.Length % 512 > 0 ? 1 : 0));
             var fatSectors = (dirSectors + miniFatSectors + miniSectors + streams.Sum(s => s.Value.Length < 4096 ? 0 : (s.Value.Length + 511) / 512) + 126) / 127;
-            if (fatSectors > 109) {
-                throw new NotSupportedException("Files over about 7 MB would need DIFAT sectors");
-            }
-
             var fat = Enumerable.Repeat(0xFFFFFFFDu, fatSectors).ToList();
             var body = new MemoryStream();
             var dirStart = Append(body, new byte[dirSectors * 512], 512, fat, fatSectors);
