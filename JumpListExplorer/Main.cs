@@ -218,9 +218,9 @@ namespace JumpListExplorer
                     return;
                 }
                 
-                var bla = (string) gvProperties.GetFocusedRowCellValue("SourceFileName");
+                var sourceFileName = (string) gvProperties.GetFocusedRowCellValue("SourceFileName");
                 
-                var f = new LnkDetails(lnkfile, bla, _datetimeFormat);
+                var f = new LnkDetails(lnkfile, sourceFileName, _datetimeFormat);
                 f.Show();
 
             };
@@ -316,13 +316,13 @@ namespace JumpListExplorer
             btnReload.ItemClick += (ss, ee) => {
                 //repopulate grid with all files loaded to date
 
-                var temp = new List<string>();
+                var fileNames = new List<string>();
 
                 // The paths are copied out first because the overview list is cleared below,
                 // before the files are read again. A file that now fails or is no longer
                 // recognised drops out of the list.
                 foreach (JumpListOverview jumpListOverview in _jumpListOverviews) {
-                    temp.Add(jumpListOverview.SourceFileName);
+                    fileNames.Add(jumpListOverview.SourceFileName);
                 }
 
                 // The tree, vertical grid, property grid and both dictionaries are emptied so
@@ -341,7 +341,7 @@ namespace JumpListExplorer
                 _customJumpLists.Clear();
 
                 Cursor = Cursors.WaitCursor;
-                var errorMessages = LoadFiles(temp.ToArray());
+                var errorMessages = LoadFiles(fileNames.ToArray());
                 Cursor = Cursors.Default;
 
                 if (errorMessages.Length > 0) {
@@ -437,35 +437,35 @@ namespace JumpListExplorer
                         // they still appear in the tree.
                         if (dl.Lnk != null) {
 
-                            DateTimeOffset? tempDate;
+                            DateTimeOffset? createdOn;
 
                             // Years before 1700 are shown as blank cells instead of a timestamp.
                             if (dl.Lnk.Header.TargetCreationDate.Year >= 1700) {
-                                tempDate = dl.Lnk.Header.TargetCreationDate;
+                                createdOn = dl.Lnk.Header.TargetCreationDate;
                             }
                             else {
-                                tempDate = null;
+                                createdOn = null;
                             }
 
-                            DateTimeOffset? tempDate2;
+                            DateTimeOffset? modifiedOn;
 
                             if (dl.Lnk.Header.TargetModificationDate.Year >= 1700) {
-                                tempDate2 = dl.Lnk.Header.TargetModificationDate;
+                                modifiedOn = dl.Lnk.Header.TargetModificationDate;
                             }
                             else {
-                                tempDate2 = null;
+                                modifiedOn = null;
                             }
 
-                            DateTimeOffset? tempDate3;
+                            DateTimeOffset? accessedOn;
 
                             if (dl.Lnk.Header.TargetLastAccessedDate.Year >= 1700) {
-                                tempDate3 = dl.Lnk.Header.TargetLastAccessedDate;
+                                accessedOn = dl.Lnk.Header.TargetLastAccessedDate;
                             }
                             else {
-                                tempDate3 = null;
+                                accessedOn = null;
                             }
 
-                            var temp = new AutoLnkDetail(tempDate, tempDate2, tempDate3,
+                            var temp = new AutoLnkDetail(createdOn, modifiedOn, accessedOn,
                                 absPath, dl.Lnk.ExtraBlocks.Count, dl.EntryNumber, auto.SourceFile, dl.Lnk,
                                 dl.InteractionCount);
 
@@ -527,33 +527,33 @@ namespace JumpListExplorer
                                 }
                             }
 
-                            DateTimeOffset? tempDate;
+                            DateTimeOffset? createdOn;
 
                             if (entLnk.Header.TargetCreationDate.Year >= 1700) {
-                                tempDate = entLnk.Header.TargetCreationDate;
+                                createdOn = entLnk.Header.TargetCreationDate;
                             }
                             else {
-                                tempDate = null;
+                                createdOn = null;
                             }
 
-                            DateTimeOffset? tempDate2;
+                            DateTimeOffset? modifiedOn;
 
                             if (entLnk.Header.TargetModificationDate.Year >= 1700) {
-                                tempDate2 = entLnk.Header.TargetModificationDate;
+                                modifiedOn = entLnk.Header.TargetModificationDate;
                             }
                             else {
-                                tempDate2 = null;
+                                modifiedOn = null;
                             }
 
-                            DateTimeOffset? tempDate3;
+                            DateTimeOffset? accessedOn;
 
                             if (entLnk.Header.TargetLastAccessedDate.Year >= 1700) {
-                                tempDate3 = entLnk.Header.TargetLastAccessedDate;
+                                accessedOn = entLnk.Header.TargetLastAccessedDate;
                             }
                             else {
-                                tempDate3 = null;
+                                accessedOn = null;
                             }
-                            var temp = new CustomLnkDetails(tempDate, tempDate2, tempDate3,
+                            var temp = new CustomLnkDetails(createdOn, modifiedOn, accessedOn,
                                 absPath, entLnk.ExtraBlocks.Count, cust.SourceFile, entLnk);
 
                             bl.Add(temp);
@@ -638,10 +638,10 @@ namespace JumpListExplorer
         /// every file either loaded or was skipped. A failing file does not stop the rest of the
         /// list.
         /// </summary>
-        private string LoadFiles(string[] fbFileNames) {
+        private string LoadFiles(string[] fileNames) {
             var sb = new StringBuilder();
 
-            foreach (var file in fbFileNames) {
+            foreach (var file in fileNames) {
                 try {
                     int type;
 
